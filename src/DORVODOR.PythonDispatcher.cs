@@ -39,9 +39,9 @@ namespace DORVODOR.PythonDispatcher
         /// </summary>
         public object DispatchFromConfig(IConfig cfg, string expected_interface)
         {
-            DORVODOR.LoaderService.ICOMObjectLoader loader = new DORVODOR.LoaderService.COMObjectLoader();
+            ICOMObjectLoader loader = new COMObjectLoader();
             // The loader is created by ProgID on every call.
-            IPythonCodeLoader pythonLoader =  loader.GetObjectFromProgID("DORVODOR.PythonCodeLoader") as IPythonCodeLoader;
+            IPythonCodeLoader pythonLoader = loader.GetObjectFromProgID("DORVODOR.PythonCodeLoader") as IPythonCodeLoader;
             object pyobj = pythonLoader.GetPythonObject(this._path, _config.GetValue("factory"), expected_interface, cfg);
             return pyobj;
         }
