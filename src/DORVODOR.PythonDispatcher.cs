@@ -42,8 +42,7 @@ namespace DORVODOR.PythonDispatcher
             ICOMObjectLoader loader = new COMObjectLoader();
             // The loader is created by ProgID on every call.
             IPythonCodeLoader pythonLoader = loader.GetObjectFromProgID("DORVODOR.PythonCodeLoader") as IPythonCodeLoader;
-            object pyobj = pythonLoader.GetPythonObject(this._path, _config.GetValue("factory"), expected_interface, cfg);
-            return pyobj;
+            return pythonLoader.GetPythonObject(this._path, _config.GetValue("factory"), expected_interface, cfg);
         }
     }
 }
